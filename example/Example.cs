@@ -2,14 +2,14 @@ using UnityEngine;
 
 public static class Example {
     public static void Main() {
-        // The engine's part: a 90 degree perspective projection, near 1 and far 10, with clip z 0
+        // The engine's part: a 90 degree perspective projection, near 1 and far 10, with clip z -1
         // at near and 1 at far, and a camera at z 5 looking down -z.
         float near = 1f, far = 10f;
         Matrix4x4 projection = new Matrix4x4(), view = new Matrix4x4();
         projection[0, 0] = 1f;
         projection[1, 1] = 1f;
-        projection[2, 2] = far / (near - far);
-        projection[2, 3] = near * far / (near - far);
+        projection[2, 2] = (far + near) / (near - far);
+        projection[2, 3] = 2f * near * far / (near - far);
         projection[3, 2] = -1f;
         for (int i = 0; i < 4; ++i) {
             view[i, i] = 1f;

@@ -19,15 +19,15 @@ public class ViewFrustum {
     }
 
     /// <summary>
-    /// Clip corners with z 0 come first and z 1 last. FRONT takes the first four and BACK the last
+    /// Clip corners with z -1 come first and z 1 last. FRONT takes the first four and BACK the last
     /// four. Any other value, including the default, gives all eight.
     /// </summary>
     public void GetCorners(ref Vector3[] corners, Face face = Face.FRONT | Face.BACK, Space space = Space.WORLD, float scale = 1f) {
         Vector4[] clipSpaceCorners = {
-            new Vector4(-1f, -1f,  0f,  1f),
-            new Vector4( 1f, -1f,  0f,  1f),
-            new Vector4(-1f,  1f,  0f,  1f),
-            new Vector4( 1f,  1f,  0f,  1f),
+            new Vector4(-1f, -1f, -1f,  1f),
+            new Vector4( 1f, -1f, -1f,  1f),
+            new Vector4(-1f,  1f, -1f,  1f),
+            new Vector4( 1f,  1f, -1f,  1f),
 
             new Vector4(-1f, -1f,  1f,  1f),
             new Vector4( 1f, -1f,  1f,  1f),

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class ViewFrustumTests {
-    // Projection diag(2, 2, 1, 2), so clip corners come back at (±1, ±1, z); the view matrix moves
+    // Projection diag(2, 2, 1, 2), so clip corners come back at (±1, ±1, 2z); the view matrix moves
     // the world 10 along x.
     private static ViewFrustum Frustum() {
         Matrix4x4 projection = new Matrix4x4(), view = new Matrix4x4();
@@ -23,7 +23,7 @@ public class ViewFrustumTests {
         Vector3[] corners = new Vector3[0];
         Frustum().GetCorners(ref corners);
         Assert.Equal(8, corners.Length);
-        Near(new Vector3(-11f, -1f, 0f), corners[0]);
+        Near(new Vector3(-11f, -1f, -2f), corners[0]);
         Near(new Vector3(-9f, 1f, 2f), corners[7]);
     }
 
@@ -32,7 +32,7 @@ public class ViewFrustumTests {
         Vector3[] corners = new Vector3[0];
         Frustum().GetCorners(ref corners, ViewFrustum.Face.FRONT);
         Assert.Equal(4, corners.Length);
-        Near(new Vector3(-9f, 1f, 0f), corners[3]);
+        Near(new Vector3(-9f, 1f, -2f), corners[3]);
 
         Frustum().GetCorners(ref corners, ViewFrustum.Face.BACK);
         Near(new Vector3(-11f, -1f, 2f), corners[0]);
@@ -42,7 +42,7 @@ public class ViewFrustumTests {
     public void ViewSpaceLeavesOutViewMatrix() {
         Vector3[] corners = new Vector3[0];
         Frustum().GetCorners(ref corners, space: ViewFrustum.Space.VIEW);
-        Near(new Vector3(-1f, -1f, 0f), corners[0]);
+        Near(new Vector3(-1f, -1f, -2f), corners[0]);
     }
 
     [Fact]
